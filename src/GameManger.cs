@@ -783,11 +783,11 @@ public class GameManger : MonoBehaviour {
 		while(time > 0)
 		{
 			time--;		
-			if(time%60 == 0)
+			if(time%60 == 59)
 			{
 				minute--;
 			}
-			if(time > 60)
+			if(time >= 60)
 			{
 				if(time - ((time/60)*60) > 9)
 				{
