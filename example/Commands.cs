@@ -48,8 +48,7 @@ public static class Commands
 	static void Click(string argument)
 	{
 		string[] parts = argument.Split('.');
-		MonoBehaviour script = Engine.objects.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<MonoBehaviour>())
-			.FirstOrDefault(b => b.enabled && b.GetType().Name == parts[0]);
+		MonoBehaviour script = Engine.Live().FirstOrDefault(b => b.enabled && b.GetType().Name == parts[0]);
 		MethodInfo method = script == null || parts.Length < 2 ? null : script.GetType().GetMethod(parts[1], BindingFlags.Public | BindingFlags.Instance);
 		if (method == null)
 		{

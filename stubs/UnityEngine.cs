@@ -56,7 +56,7 @@ namespace UnityEngine
 				Begin(b);
 		}
 
-		static List<MonoBehaviour> Live()
+		internal static List<MonoBehaviour> Live()
 		{
 			return objects.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
 		}
