@@ -469,6 +469,7 @@ public class GameManger : MonoBehaviour {
 			rcccanvas.SetActive (false);
 			blast.blastCounter = false;
 			WaterFail.waterDetected = false;
+			TimeOver = false;
 			Time.timeScale = 0.1f;
 
 			if (add) {

@@ -29,7 +29,7 @@ public class Menu : MonoBehaviour
     {
 
         //back key
-        if ((Input.GetKey("escape")))
+        if ((Input.GetKeyDown("escape")))
         {
             // Escape opens the same exit prompt as exited(). It reports Pause rather than Quit to
             // the ad manager.

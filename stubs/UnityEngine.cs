@@ -24,6 +24,7 @@ namespace UnityEngine
 		internal static string scene = "", pending;
 		internal static double now;
 		public static readonly HashSet<string> heldKeys = new HashSet<string>();
+		internal static HashSet<string> keysDown = new HashSet<string>(), keysBefore = new HashSet<string>();
 		public static bool quit;
 
 		public static void Register(string sceneName, Action build)
@@ -38,6 +39,8 @@ namespace UnityEngine
 		/// </summary>
 		public static void Frame(float seconds)
 		{
+			keysDown = new HashSet<string>(heldKeys.Except(keysBefore));
+			keysBefore = new HashSet<string>(heldKeys);
 			Time.deltaTime = seconds * Time.timeScale;
 			now += Time.deltaTime;
 			List<MonoBehaviour> live = Live();
@@ -366,6 +369,14 @@ namespace UnityEngine
 		public static bool GetKey(string name)
 		{
 			return Engine.heldKeys.Contains(name);
+		}
+
+		/// <summary>
+		/// True in the frame the key goes down, not while it stays held.
+		/// </summary>
+		public static bool GetKeyDown(string name)
+		{
+			return Engine.keysDown.Contains(name);
 		}
 	}
 

@@ -53,7 +53,7 @@ public class JobTests : Play
 		Do("click Menu.no");
 		Assert.False(Shown("exitPanel"));
 		Assert.True(Shown("buttons"));
-		Do("key escape");
+		Assert.Single(Regex.Matches(Do("key escape", "key escape", "key escape"), "Pause ad"));
 		Assert.True(Shown("exitPanel"));
 		Do("click Menu.yes");
 		Assert.True(Engine.quit);
@@ -206,7 +206,7 @@ public class JobTests : Play
 		StartLevel("truck", "btnJeep");
 		Do(end, "wait 3.1");
 		Assert.True(Shown("failPanel"));
-		Assert.False(Shown("completePanel"));
+		Assert.False(Shown("completePanel") || Shown("Loading"));
 	}
 
 	[Fact]
