@@ -412,7 +412,7 @@ public class GameManger : MonoBehaviour {
 
 	void Update()
 	{
-		if(LoadPoint.detected && true)	
+		if(LoadPoint.detected)	
 		{
 			player.isKinematic=true;
 			rcccanvas.SetActive(false);
@@ -423,11 +423,11 @@ public class GameManger : MonoBehaviour {
 			StartCoroutine ("MatLoadings");
 		}
 
-		if(PickPointJeep.jeepPickPoint && true)	
+		if(PickPointJeep.jeepPickPoint)	
 		{
 			checkLevel=true;
 		}
-		if(VanPickPoint.vanPickPoint && true)	
+		if(VanPickPoint.vanPickPoint)	
 		{
 
 			foreach(GameObject a in armyMens)
@@ -448,7 +448,7 @@ public class GameManger : MonoBehaviour {
 
 
 
-		if (DropPoint.detectedDrop && true)
+		if (DropPoint.detectedDrop)
 		{
 			player.isKinematic=true;
 			Loading.SetActive (true);
