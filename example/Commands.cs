@@ -71,7 +71,12 @@ public static class Commands
 		if (target == null || player == null)
 			Console.WriteLine(name + " is not there");
 		else
+		{
+			// As in Unity, a behaviour that has just been activated is started before physics reaches it.
+			foreach (MonoBehaviour b in Engine.Live())
+				Engine.Begin(b);
 			target.SendMessage(message, player.GetComponent<Collider>());
+		}
 	}
 
 	static void Show()

@@ -64,7 +64,7 @@ namespace UnityEngine
 			return objects.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
 		}
 
-		static bool Begin(MonoBehaviour b)
+		internal static bool Begin(MonoBehaviour b)
 		{
 			if (!b.gameObject.activeSelf || !b.enabled)
 				return false;

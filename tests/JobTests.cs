@@ -163,6 +163,8 @@ public class JobTests : Play
 		Assert.False(Shown("Jdrop1"));
 		Do("drive Jlv1");
 		Assert.True(Shown("Jdrop1"));
+		Do("drive Jdrop1");
+		Assert.True(Shown("Loading"));
 	}
 
 	[Fact]
