@@ -73,8 +73,7 @@ public static class Commands
 		else
 		{
 			// As in Unity, a behaviour that has just been activated is started before physics reaches it.
-			foreach (MonoBehaviour b in Engine.Live())
-				Engine.Begin(b);
+			Engine.StartNew();
 			target.SendMessage(message, player.GetComponent<Collider>());
 		}
 	}

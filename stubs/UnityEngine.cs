@@ -55,6 +55,14 @@ namespace UnityEngine
 			if (pending == null)
 				return;
 			Load();
+			StartNew();
+		}
+
+		/// <summary>
+		/// Starts the live behaviours that have not started yet.
+		/// </summary>
+		internal static void StartNew()
+		{
 			foreach (MonoBehaviour b in Live())
 				Begin(b);
 		}
@@ -64,7 +72,7 @@ namespace UnityEngine
 			return objects.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
 		}
 
-		internal static bool Begin(MonoBehaviour b)
+		static bool Begin(MonoBehaviour b)
 		{
 			if (!b.gameObject.activeSelf || !b.enabled)
 				return false;
